@@ -28,6 +28,15 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
         Shared = 0x04
     }
 
+    /// <summary>
+    /// Activation states as GetActivationState reads them.
+    /// </summary>
+    public enum ActivationStateType
+    {
+        Undefined = 0,
+        Valid = 2
+    }
+
     public enum ActivationMethodType
     {
         Online,
@@ -43,8 +52,8 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
     {
         None,
         CannotBeUsed,
-        CannotBeActivated
-        
+        CannotBeActivated,
+        OK
     }
     public class ProductActivationEventArgs : EventArgs
     {

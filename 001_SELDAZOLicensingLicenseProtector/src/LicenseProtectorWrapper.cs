@@ -589,7 +589,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
                 case LPStatusEXE400.lpLicFileNotRegistered:
                     msg = msg + "License file not found: " + this.LicenseFilePath;
                     break;
-                case LPStatusEXE400.lpLicanceExpired:
+                case LPStatusEXE400.lpLicenceExpired:
                     msg = msg + "The license has expired." + Environment.NewLine + "Please contact "
                                 + this.LicenseProtectorSettings.SupportEmailAddress;
                     break;

@@ -318,28 +318,28 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
 			
 			switch(status)
 			{
-				case LPStatusEXE400.lpLicenceNotFound:
+				case LPStatusEXE400.lpLicFileNotRegistered:
 					errorMessage += "License file not found: " + LicenseFilePath;
 					break;
 				case LPStatusEXE400.lpLicenceExpired:
 					errorMessage += "The license has expired." + Environment.NewLine + "Please contact " + LicenseProtectorSettings.SupportEmailAddress;
 					break;
-				case LPStatusEXE400.lpNoFreeLicensesAvailable:
+				case LPStatusEXE400.lpConcLicUsed:
 					errorMessage += "There is no free license available. All licenses are in use.";
 					break;
-				case LPStatusEXE400.lpNotRequiredPermissions:
+				case LPStatusEXE400.lpNoPermission:
 					errorMessage += "You have not required permissions to access the license file: " + LicenseFilePath;
 					break;				
-				case LPStatusEXE400.lpLicenceLockedByGUARDANT:
+				case LPStatusEXE400.lpModuleLocked:
 					errorMessage += "The license is locked. You have to reactivate it in order to use it again.";											
 					break;
-				case LPStatusEXE400.lpLicenceCorruption:
+				case LPStatusEXE400.lpMissingProduct:
 					errorMessage += "The license file is corrupted or manipulated: " + LicenseFilePath + Environment.NewLine + "Please contact your administrator.";
 					break;
-				case LPStatusEXE400.lpCopyProtectionViolation:
+				case LPStatusEXE400.lpFileIntegrity:
 					errorMessage += "Copy protection violation, license file has been changed or moved after activation: " + LicenseFilePath + Environment.NewLine + "Please contact your administrator.";
 					break;				
-				case LPStatusEXE400.lpNoLicenseHasBeenActivated:
+				case LPStatusEXE400.lpErrorCustom:
 					// This case and the default case assign rather than append, so any
 					// MessageResult prefix built above is discarded. All other cases add their
 					// text after that prefix.
@@ -349,7 +349,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
 						errorMessage += Environment.NewLine + LicenseProtectorSettings.MessageActivateUnder;
 					}
 					break;
-				case LPStatusEXE400.lpUnexpectedError:
+				case LPStatusEXE400.lpUnhandledError:
 					errorMessage += LicenseProtectorSettings.MessageUnexpectedError;
 					break;
 				default:
@@ -374,7 +374,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
 		{
 			// This method does not go through GetErrorMessage, so LastErrorMessage is left
 			// unchanged. The text uses the enum names, for example "Error Message
-			// CannotBeActivated lpUnexpectedError".
+			// CannotBeActivated lpUnhandledError".
 			MessageBox.Show("Error Message " + messageResult + " " + status);
 		}
 

@@ -217,7 +217,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseActivation {
             Text = "Activation of " + wrapper.LicenseProtectorSettings.ProductName;
 
             LPStatusEXE400 status;
-            ActivationStateType activationState = wrapper.GetActivationState( out status );
+            ActivationStateType activationState = (ActivationStateType)wrapper.GetActivationState( out status );
             // The wizard opens only for a non-valid state. Undefined starts at method selection;
             // any other non-valid state goes straight to entering the activation key.
             if ( activationState != ActivationStateType.Valid ) {
@@ -385,7 +385,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseActivation {
 
             // GetActivationState writes lpStatus. On failure that status is kept and returned once
             // the dialog closes.
-            if ( wrapper.GetActivationState( out lpStatus ) == ActivationStateType.Valid ) {
+            if ( (ActivationStateType)wrapper.GetActivationState( out lpStatus ) == ActivationStateType.Valid ) {
                 lpStatus = LPStatusEXE400.lpLicencePassed;
                 Close();
             }
