@@ -319,12 +319,14 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper
 
             try
             {
-                // This creates the LicenseProtector COM object by its class id, which needs that
+                // This creates the managed LicProtector class when its assembly lies beside the
+                // program, else the LicenseProtector COM object by its class id, which needs that
                 // COM class to be available to the process. If creation throws, licenseProtector
                 // stays null, and the next block stops at its first direct call and only logs.
                 var protector =
                     (LicProtectorEXE400)Activator.CreateInstance(
-                        Type.GetTypeFromCLSID(new Guid("BBBFEC0C-EF17-45AD-8FAE-9B553A4F7D85")));
+                        Type.GetType("LicProtector.LicProtectorEXE400Class, LicProtector")
+                        ?? Type.GetTypeFromCLSID(new Guid("BBBFEC0C-EF17-45AD-8FAE-9B553A4F7D85")));
 
                 protector.ShowWAProgressPage = false;
                 protector.ShowWAResultPage = false;

@@ -3,11 +3,10 @@ using System.Runtime.InteropServices;
 namespace LicProtector
 {
     /// <summary>
-    /// Local copy of the COM type identified by the TypeIdentifier, so the numbers must match the
+    /// Local copy of the COM type LicProtector.LPStatusEXE400, so the numbers must match the
     /// component exactly and must not be renumbered.
     /// </summary>
     [Guid("B273B561-BA5A-402F-8B17-CEE055B9D468")]
-    [TypeIdentifier("2faa767a-6585-4ae0-b9f4-ea12c6c12a7c", "LicProtector.LPStatusEXE400")]
     public enum LPStatusEXE400
     {
         /// <summary>
@@ -69,7 +68,6 @@ namespace LicProtector
     /// why 4 follows 5 here.
     /// </summary>
     [Guid("BB58B554-15EA-4FA7-8A75-9E95F6CD7F20")]
-    [TypeIdentifier("2faa767a-6585-4ae0-b9f4-ea12c6c12a7c", "LicProtector.LPCopyProtectEXE400")]
     public enum LPCopyProtectEXE400
     {
         lpCPNone = 0,
