@@ -233,6 +233,8 @@ namespace SharedLicenseManager
             {
                 lblErrorMessage.Text = string.Empty;
 
+                // Refresh and Repair sit in pnlLicenseFile, so the panel has to be enabled for them.
+                pnlLicenseFile.Enabled = true;
                 btnRepairLicense.Enabled = true;
 
                 if (licenseFileNotFound)
@@ -261,6 +263,44 @@ namespace SharedLicenseManager
             }
 
             RefreshCurrentLicenseInformation();
+        }
+
+        /// <summary>
+        /// Shows the opened license with its users, allows activating and moving only while it is
+        /// not activated, and keeps a copy of the file for Repair.
+        /// </summary>
+        private void RefreshCurrentLicenseInformation()
+        {
+            pnlLicenseInfo.Controls.Add(new SELDAZO.Licensing.LicenseProtectorWrapper.LicenseInfo.LicenseInfo(_licenseProtectorWrapper, true)
+            {
+                Dock = DockStyle.Fill
+            });
+
+            // After activation the license file can no longer be moved.
+            var notActivated = _licenseProtectorWrapper.GetActivationState(out _) != 2;
+            btnActivateLicense.Enabled = notActivated;
+            btnMoveLicense.Enabled = notActivated;
+
+            var selected = GetSelectedLicense();
+            if (selected != null)
+            {
+                File.Copy(_licenseProtectorWrapper.LicenseFilePath, RepairFilePath + (string)selected.Attribute("guid") + ".lic", true);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the held wrapper by one for the given file; true when the file prepared.
+        /// </summary>
+        private bool OpenLicense(string readKey, string fileName, LicenseProtectorSettings settings)
+        {
+            if (_licenseProtectorWrapper != null)
+            {
+                _licenseProtectorWrapper.Dispose();
+            }
+
+            _licenseProtectorWrapper = new SELDAZO.Licensing.LicenseProtectorWrapper.LicenseProtectorWrapper(readKey, fileName, settings);
+            _licenseProtectorWrapper.ProductActivationFinished += LicenseProtectorWrapper_ProductActivated;
+            return _licenseProtectorWrapper.PrepareStatus == LicProtector.LPStatusEXE400.lpSuccess;
         }
 
         /// <summary>
