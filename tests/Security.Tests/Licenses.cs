@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security;
 using System.Threading;
 using SELDAZO.Licensing.LicenseProtectorWrapper;
 using SELDAZO.Licensing.LicenseProtectorWrapper.LicenseTypeSelection;
@@ -22,7 +23,7 @@ namespace Security.Tests
 
         public static string Write(string path, string project, string content, string readKey = ReadKey)
         {
-            File.WriteAllText(path, "<license project=\"" + project + "\" readKey=\"" + readKey + "\">" + content + "</license>");
+            File.WriteAllText(path, "<license project=\"" + project + "\" readKey=\"" + SecurityElement.Escape(readKey) + "\">" + content + "</license>");
             return path;
         }
 
