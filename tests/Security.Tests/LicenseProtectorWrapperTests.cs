@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Windows.Forms;
 using LicProtector;
 using SELDAZO.Licensing.LicenseProtectorWrapper;
 using SELDAZO.Licensing.LicenseProtectorWrapper.LicenseTypeSelection;
@@ -61,6 +62,29 @@ namespace Security.Tests
             finally
             {
                 WebRequest.DefaultWebProxy = proxy;
+            }
+        }
+
+        [Fact]
+        public void CancelAfterARefusedActivationKeyReportsTheActivationAsFailed()
+        {
+            using (var dialogs = new DialogCloser())
+            using (var wrapper = Licenses.Product("RefusedKey", Pc("<value name=\"SNR\">TP-PC-0001</value><value name=\"WST\">1</value>")))
+            {
+                // Clicked from the wizard's own message loop, so the closer can answer the message box.
+                dialogs.OnForm = wizard => wizard.BeginInvoke((Action)(() =>
+                {
+                    wizard.Controls.Find("txtUnlockKey", true)[0].Text = "ZZZZ-0000-WRONG";
+                    ((Button)wizard.Controls.Find("btnApplyActivationKey", true)[0]).PerformClick();
+                    ((Button)wizard.Controls.Find("btCancelActivationKey", true)[0]).PerformClick();
+                }));
+                bool? licenseValid = null;
+                wrapper.ProductActivationFinished += (sender, e) => licenseValid = e.LicenseValid;
+                wrapper.ActivateProduct(false);
+
+                Assert.Equal(new[] { "The activation key cannot be applied. This is not a valid key for this product." }, dialogs.Shown);
+                Assert.False(licenseValid);
+                Assert.Equal(1, wrapper.GetActivationState(out _));
             }
         }
 

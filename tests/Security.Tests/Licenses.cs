@@ -35,15 +35,15 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// Saves the project's .lics file (so that no selector opens) and its licence file, then
-        /// starts the product's wrapper.
+        /// Saves the project's .lics file (so that no selector opens; saving makes the folder) and
+        /// its licence file, then starts the product's wrapper.
         /// </summary>
         public static LicenseProtectorWrapper Product(string project, string content,
             LicenseFileSettings.LicenseFileLocationType location = LicenseFileSettings.LicenseFileLocationType.Local)
         {
             var licenseFile = LicenseFileSettings.GetLicenseFilePath(project + ".lic");
-            Write(licenseFile, project, content);
             new LicenseFileSettings { LocationType = location, NetworkFilePath = licenseFile }.Save(project, false);
+            Write(licenseFile, project, content);
             return new LicenseProtectorWrapper(ReadKey, Settings(project), string.Empty);
         }
 

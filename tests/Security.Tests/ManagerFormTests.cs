@@ -20,13 +20,13 @@ namespace Security.Tests
         /// <summary>
         /// A floating licence file of Embedded Engineer with two users.
         /// </summary>
-        private static string FloatingFile(string name, string activationState = "0")
+        private static string FloatingFile(string name, string activationState = "0", string values = "")
         {
             Directory.CreateDirectory(Folder);
             var readKey = ProductManager.GetProducts().Single(p => p.ProjectName == "EmbeddedEngineer").ReadKey;
             return Licenses.Write(Path.Combine(Folder, name), "EmbeddedEngineer",
                 "<config name=\"NetworkModuleId\" value=\"FLOAT\" /><module id=\"FLOAT\" name=\"Floating\" licences=\"5\"><serial>EE-FLOAT-0001</serial>"
-                + "<value name=\"WST\">" + activationState + "</value><entry name=\"alice+++PC1\" active=\"true\" /><entry name=\"bob+++PC2\" active=\"true\" /></module>",
+                + "<value name=\"WST\">" + activationState + "</value>" + values + "<entry name=\"alice+++PC1\" active=\"true\" /><entry name=\"bob+++PC2\" active=\"true\" /></module>",
                 readKey);
         }
 
@@ -262,6 +262,26 @@ namespace Security.Tests
                 Assert.Equal("Activated", Get<Label>(ShownInfo(form), "lbl_Status").Text);
                 Assert.False(Get<Button>(form, "btnActivateLicense").Enabled);
                 Assert.False(Get<Button>(form, "btnMoveLicense").Enabled);
+            }
+        }
+
+        [Fact]
+        public void DeactivateOfAnActivatedLicenceFreesItsActivation()
+        {
+            var file = FloatingFile("Deactivate.lic", "2", "<value name=\"SNR\">EE-FLOAT-0001</value>");
+            using (var dialogs = new DialogCloser())
+            using (var form = StartWithAddedFile(file))
+            {
+                form.Show();
+                var transfer = Get<Button>(ShownInfo(form), "btnTransfer");
+                Assert.True(transfer.Visible);
+                Assert.Equal("Deactivate License", transfer.Text);
+                transfer.PerformClick();
+
+                Assert.Contains("Do you really want to deactivate the license?", dialogs.Shown);
+                Assert.Contains("deactivated=\"true\"", File.ReadAllText(file));
+                Assert.Equal("Unactivated", Get<Label>(ShownInfo(form), "lbl_Status").Text);
+                Assert.False(transfer.Visible);
             }
         }
 

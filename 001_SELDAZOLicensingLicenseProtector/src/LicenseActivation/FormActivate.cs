@@ -381,11 +381,11 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseActivation {
         }
 
         private void btnApplyActivationKey_Click( object sender, EventArgs e ) {
-            wrapper.ApplyActivationKey( txtUnlockKey.Text, false );
+            lpStatus = wrapper.ApplyActivationKey( txtUnlockKey.Text, false );
 
-            // GetActivationState writes lpStatus. On failure that status is kept and returned once
+            // lpStatus keeps ApplyActivationKey's status. On failure that status is returned once
             // the dialog closes.
-            if ( (ActivationStateType)wrapper.GetActivationState( out lpStatus ) == ActivationStateType.Valid ) {
+            if ( (ActivationStateType)wrapper.GetActivationState( out LPStatusEXE400 state ) == ActivationStateType.Valid ) {
                 lpStatus = LPStatusEXE400.lpLicencePassed;
                 Close();
             }

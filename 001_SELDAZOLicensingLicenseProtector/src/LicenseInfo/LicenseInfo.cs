@@ -62,6 +62,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseInfo
             int activationState = wrapper.GetActivationState(out callState);
             // Only state 2 counts as activated; any other value shows "Unactivated".
             bool hasActivation = activationState == 2;
+            btnTransfer.Visible = hasActivation;
             bool validated = false;
             // Validation is skipped in the user-list view, where state 2 alone yields "Activated".
             if (hasActivation && !showUserList)
