@@ -89,6 +89,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ActivateLicenseOfAnActivatedLicencePassesWithoutTheWizard()
+        {
+            using (var dialogs = new DialogCloser())
+            using (var wrapper = Licenses.Product("AlreadyActivated", Pc("<value name=\"SNR\">TP-PC-0001</value><value name=\"WST\">2</value>")))
+            {
+                Assert.True(wrapper.ActivateLicense(out var status));
+                Assert.Equal(LPStatusEXE400.lpLicencePassed, status);
+                Assert.Empty(dialogs.Forms);
+            }
+        }
+
+        [Fact]
         public void LicenseViewerShowsAnActivationThatNoKeyBacksAsLocked()
         {
             using (var wrapper = Licenses.Product("Viewer", Pc("<value name=\"WST\">2</value>")))

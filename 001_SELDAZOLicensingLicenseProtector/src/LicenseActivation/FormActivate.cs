@@ -239,7 +239,7 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseActivation {
             }
 
             wrapper.GetActivationState( out status );
-            return lpStatus;
+            return activationState == ActivationStateType.Valid ? status : lpStatus;
         }
 
         private void btnActivate_Click( object sender, EventArgs e ) {
@@ -355,7 +355,13 @@ namespace SELDAZO.Licensing.LicenseProtectorWrapper.LicenseActivation {
         }
 
         private void EmailWorkerCompleted( object sender, RunWorkerCompletedEventArgs args ) {
-            ShowPanel( pnlActivationKey );
+            if ( args.Error != null ) {
+                MessageBox.Show( $"The e-mail client could not be opened.{Environment.NewLine}Error: {args.Error.Message}" );
+                ShowPanel( pnlUserData );
+            }
+            else {
+                ShowPanel( pnlActivationKey );
+            }
         }
 
 
